@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class J_EasyButtonTemplate : MonoBehaviour {
+    /// <summary>
+    /// Empty template; attaching this component adds no behaviour of its own.
+    /// </summary>
+    public virtual void Main () {
+    }
+}

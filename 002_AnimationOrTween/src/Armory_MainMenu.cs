@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Armory_MainMenu : MonoBehaviour {
+	void OnClick(){
+		// Loads by build index, so reordering scenes in build settings changes the target.
+		Application.LoadLevel(2);
+	}
+}

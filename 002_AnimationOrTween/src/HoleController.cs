@@ -1,0 +1,23 @@
+using UI = UnityEngine;
+
+/// <summary>
+/// Turns toward the main camera once at spawn and removes itself after 8 seconds.
+/// </summary>
+public class HoleController : UI.MonoBehaviour {
+	
+	private float lifeTime = 8.0f;
+
+	void Start () {
+		transform.LookAt(UI.Camera.mainCamera.transform);
+	}
+	
+
+	void Update () {
+		lifeTime -= UI.Time.deltaTime;
+
+		if(lifeTime < 0.0f) {
+			Destroy(gameObject);
+		}
+	}
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Targets_MainMenu : MonoBehaviour
+{
+    void OnClick()
+    {
+        Application.LoadLevel(3);
+    }
+}
