@@ -2,6 +2,12 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Recoil : MonoBehaviour {
+    public int id;
+    public float maxRecoil_x;
+    public float recoilSpeed;
+    public float recoil;
+    private Transform recoilMod;
+    private GameObject weapon;
     public Recoil () {
         maxRecoil_x = -20;
         recoilSpeed = 10;

@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class bord : MonoBehaviour {
+    public int type;
+    private Camera cam;
     /// <summary>
     /// Type 1 snaps to the bottom-left screen corner, type 2 to bottom-right, 8 units out; others
     /// stay put.

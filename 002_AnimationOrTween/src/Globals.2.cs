@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // Bullet types.
-public enum BulletType {NORMAL, EXPLOSIVE, BLOOD, SMILE};
+public enum BulletType {NORMAL, EXPLOSIVE, BLOOD, SMILE, NONE};
 
 // Rate of fire.
 public enum RateType {ALL, NONE, SEMI, FULL, SINGLE, SINGLE_SEMI, SINGLE_FULL, SEMI_FULL};

@@ -13,7 +13,7 @@ public class ZombieSpawn : MonoBehaviour {
 	
 	// Update is called once per frame
 	void FixedUpdate () {
-		if (Globals.gameState == GameState.NORMAL){
+		if (Globals.gameState == GameState.PLAY){
 			if (Globals.gameType == GameType.TARGETS){
 				// Spawns once the timer is below zero and under the global cap, then waits six
 				// seconds; the counter is only raised here.
