@@ -1,8 +1,9 @@
 using UI = UnityEngine;
 
 /// <summary>
-/// Shows the first camera's feed on this GUITexture. On UNLOADDATA it stops the camera and sets
-/// EXIT, and on the next frame EXIT loads the scene that matches the game type.
+/// Shows the first camera's feed on this GUITexture. The back key sets UNLOADDATA, which saves the
+/// stats, stops the camera and sets EXIT, and on the next frame EXIT loads the scene that matches
+/// the game type.
 /// </summary>
 public class Backgrou  : UI.MonoBehaviour {
 
@@ -30,9 +31,14 @@ public class Backgrou  : UI.MonoBehaviour {
 			break;
 
 			default: 
+				// The back key ends the game.
+				if(UI.Input.GetKeyUp(UI.KeyCode.Escape)) {
+					Globals.gameState = GameState.UNLOADDATA;
+				}
 				switch(Globals.gameState) {
 
 					case GameState.UNLOADDATA :
+					Globals.statistics.saveGlobalStats();
 					if(camfeed != null) {
 						camfeed.Stop();
 					}

@@ -137,8 +137,8 @@ public class Control_TE : MonoBehaviour {
 	}
 	
 	private void changeSelectorDisplay(){
-		// These labels must match the strings addTarget switches on; "Explosive", "Bottle" and
-		// "Balloon" are not among the popup items built in Start.
+		// These labels must match the strings addTarget switches on; "Bottle" is not among the
+		// popup items built in Start.
 		switch (currentObject.mType){
 		case 0:
 			this.tSelector.selection = "Target 1";
@@ -159,13 +159,13 @@ public class Control_TE : MonoBehaviour {
 			this.tSelector.selection = "Deer Xing";
 			break;
 		case 6:
-			this.tSelector.selection = "Explosive";
+			this.tSelector.selection = "Explosives";
 			break;
 		case 7:
 			this.tSelector.selection = "Bottle";
 			break;
 		case 8:
-			this.tSelector.selection = "Balloon";
+			this.tSelector.selection = "Balloons";
 			break;
 		case 9:
 			this.tSelector.selection = "Zombies";
@@ -182,11 +182,10 @@ public class Control_TE : MonoBehaviour {
 	
 	private void DeleteObject(GameObject current){
 		Debug.Log ("Delete Object");
-		// Only the zombie type lowers zombieTargets here, though addTarget also counts balloons
-		// against it.
+		// Balloons and zombies give back their place in the shared limit that addTarget counts.
 		if (currentObject != null){
 			Destroy(currentObject.mObject);
-			if (currentObject.mType == 9){
+			if (currentObject.mType == 8 || currentObject.mType == 9){
 				zombieTargets --;
 			}
 			totalTargets--;
@@ -292,7 +291,7 @@ public class Control_TE : MonoBehaviour {
 			temp.transform.LookAt (Vector3.zero);
 			type = 5;
 			break;
-		case "Explosive":
+		case "Explosives":
 			temp = Instantiate (targets[6], orientation.transform.forward * 10, targets[6].transform.rotation) as GameObject;
 			temp.transform.position = new Vector3(temp.transform.position.x, 0, temp.transform.position.z);
 			temp.transform.LookAt (Vector3.zero);
@@ -555,9 +554,12 @@ public class Control_TE : MonoBehaviour {
 			srot.x = PlayerPrefs.GetFloat (key + "SRotX");
 			srot.y = PlayerPrefs.GetFloat (key + "SRotY");
 			srot.z = PlayerPrefs.GetFloat (key + "SRotZ");
-			// Loaded objects get no empty direction child, unlike ones made by addTarget, and type
-			// indexes targets directly.
+			// Loaded objects get the empty direction child as in addTarget, and type indexes targets
+			// directly.
 			TargetObject tObject = new TargetObject (Instantiate (targets[type], pos, rot) as GameObject, spos, srot, type, dest); 
+			GameObject dir = new GameObject();
+			dir.transform.parent = tObject.mObject.transform;
+			dir.transform.localPosition = Vector3.zero;
 			this.tObjects.Add (tObject);
 		}
 	}

@@ -202,6 +202,24 @@ public class Control_TM : MonoBehaviour
     }
 
     /// <summary>
+    /// Called by name through SendMessage from Go_TM; zombie kills are kept, as resetLabels keeps
+    /// labels[8].
+    /// </summary>
+    private void resetStats()
+    {
+        Globals.statistics.shots = 0;
+        Globals.statistics.hits = 0;
+        Globals.statistics.zombie = 0;
+        Globals.statistics.zombieHead = 0;
+        Globals.statistics.sign = 0;
+        Globals.statistics.explosion = 0;
+        Globals.statistics.balloon = 0;
+        Globals.statistics.target = 0;
+        Globals.statistics.saveGlobalStats();
+        resetLabels();
+    }
+
+    /// <summary>
     /// Leaves labels[8] unchanged.
     /// </summary>
     private void resetLabels()

@@ -19,14 +19,15 @@ public class LockControl : MonoBehaviour
 
     void Start()
     {
+        unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
+        activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); 
+
         // adsState 1 means the bottom banner is already shown, so it is added only once across
         // scene loads.
         if (Globals.adsState != 1)
         {
             Globals.adsState = 1;
             // add admods in the bottom 
-            unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
-            activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); 
             activity.Call("addAdvertisementBottom"); 
         }
 
@@ -53,8 +54,6 @@ public class LockControl : MonoBehaviour
                     break;
                 default:
                     showMsg = false;
-                    // activity is only assigned when the banner was added in this Start; if
-                    // adsState was already 1 it is still null here.
                     activity.Call("UpgradeMessage");
                     break;
             }

@@ -329,6 +329,7 @@ public class ShootLeft : MonoBehaviour
 		// Raycast reaches only 100 units; beyond that the shot counts as a miss.
 		if (Physics.Raycast(muzzle.transform.position, muzzle.transform.forward, out hit, 100f))
 		{
+			Globals.statistics.hits++;
 			if(Globals.currentGun == CurrentGun.RPG)
 			{
 				currentRocket.GetComponent<RocketControl>().activateRocketExplode(hit.point);

@@ -354,6 +354,7 @@ public class ShootRight : UnityEngine.MonoBehaviour {
         UI.RaycastHit hit;
 
         if(UI.Physics.Raycast(muzzle.transform.position, muzzle.transform.forward, out hit)) {
+            Globals.statistics.hits++;
 
             // On a hit the rocket still flies, and is removed when it nears the hit point.
             if(Globals.currentGun == CurrentGun.RPG) {

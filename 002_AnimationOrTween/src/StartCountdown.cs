@@ -34,6 +34,7 @@ public class StartCountdown : UI.MonoBehaviour {
                 display.text = "" + UI.Mathf.RoundToInt(t);
             }
             if(adShowing == false) {
+                adShowing = true;
                 UI.AndroidJavaClass jc = new UI.AndroidJavaClass("com.unity3d.player.UnityPlayer");
                 UI.AndroidJavaObject jo = jc.GetStatic<UI.AndroidJavaObject>("currentActivity");
                 jo.Call("moveAdUp");

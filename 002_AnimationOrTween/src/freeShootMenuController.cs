@@ -136,6 +136,9 @@ public class FreeShootMenuController : MonoBehaviour
 		case "Blood":
 			Globals.bulletType = BulletType.BLOOD;
 			break;
+		case "Smiles":
+			Globals.bulletType = BulletType.SMILE;
+			break;
 		}
 	}
 
@@ -1277,6 +1280,9 @@ public class FreeShootMenuController : MonoBehaviour
 			break;
 		case BulletType.BLOOD:
 			impactType.selection = "Blood";
+			break;
+		case BulletType.SMILE:
+			impactType.selection = "Smiles";
 			break;
 		}
 		// As with the hands popup, the impact is applied now and Update syncs currentImpact on the
