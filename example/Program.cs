@@ -30,7 +30,11 @@ static class Program
         Engine.Logged = Console.WriteLine;
         PlayerPrefs.UseFile(prefs);
         SystemInfo.supportsGyroscope = gyroscope;
-        Tilt(90, 0, 0);
+        // The device starts held upright, looking ahead.
+        if (gyroscope)
+            Tilt(90, 0, 0);
+        else
+            Tilt(0, 0, -90);
         WebCamTexture.devices = new[] { new WebCamDevice { name = "Back Camera" } };
         Engine.SceneBuilder = Scenes.Build;
         Engine.LoadLevel(0);

@@ -205,7 +205,7 @@ static class Scenes
             Placed("Target", new Vector3(0, 0, 10), 1.5f);
             Placed("Sign", new Vector3(5, 0, 8.7f), 1.5f);
             Placed("Balloon", new Vector3(-8.7f, 0, 5), 1f).AddComponent<BalloonControl>();
-            Placed("Explosive", new Vector3(8.7f, 0, 5), 1f).AddComponent<ExplosiveControl>().explosion = Prefab<BurstDestroy>("Explosion").gameObject;
+            Placed("Explosive", new Vector3(8.7f, 0, 5), 1.5f).AddComponent<ExplosiveControl>().explosion = Prefab<BurstDestroy>("Explosion").gameObject;
         }
     }
 
