@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
     }
 
     public struct Vector3
@@ -164,8 +163,6 @@ namespace UnityEngine
             float k = (float)Math.Sqrt(1 + m22 - m00 - m11) * 2;
             return new Quaternion((m02 + m20) / k, (m12 + m21) / k, k / 4, (m10 - m01) / k);
         }
-
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F3}, {1:F3}, {2:F3}, {3:F3})", x, y, z, w);
     }
 
     public static class Mathf

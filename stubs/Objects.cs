@@ -196,7 +196,6 @@ namespace UnityEngine
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
         public void LookAt(Transform target) => LookAt(target.position);

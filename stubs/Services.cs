@@ -15,7 +15,7 @@ namespace UnityEngine
         public static float smoothDeltaTime => 0.02f;
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public class Gyroscope
     {
@@ -164,11 +164,11 @@ namespace UnityEngine
     {
         public Vector3 velocity, angularVelocity;
         public bool useGravity = true;
-        public float mass = 1;
         internal bool grounded;
 
-        public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
-        public void AddTorque(Vector3 torque, ForceMode mode) => angularVelocity += torque / mass * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
+        /// <summary>A body of mass 1: an impulse adds to the velocity at once, a force over the frame.</summary>
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
+        public void AddTorque(Vector3 torque, ForceMode mode) => angularVelocity += torque * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
     }
 
     public class Collision

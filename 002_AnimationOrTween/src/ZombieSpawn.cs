@@ -16,7 +16,7 @@ public class ZombieSpawn : MonoBehaviour {
 		if (Globals.gameState == GameState.PLAY){
 			if (Globals.gameType == GameType.TARGETS){
 				// Spawns once the timer is below zero and under the global cap, then waits six
-				// seconds; the counter is only raised here.
+				// seconds; the counter is raised here and lowered by ZombieControl on a kill.
 				if (timer < 0 && Globals.totalZombies < Globals.maxZombies){
 					spawnZombie();
 					timer = delay;
