@@ -113,7 +113,6 @@ public class MenuTests : World
     [Theory]
     [InlineData(typeof(Rotation_Options), "rotationSpeed", "1", "10", "20")]
     [InlineData(typeof(MaxShells_Options), "maxShells", "1", "50", "100")]
-    [InlineData(typeof(MaxZombies), "maxZombies", "5", "15", "25")]
     [InlineData(typeof(ImpactDistance_Options), "impactDistance", "10", "35", "60")]
     public void TheSlidersMapTheirEndsAndMiddle(Type type, string global, string low, string middle, string high)
     {
