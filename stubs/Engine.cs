@@ -29,10 +29,7 @@ namespace UnityEngine
         /// <summary>Empties the scene, the log, PlayerPrefs, input and the device state.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in scene)
-                g.destroyed = true;
-            scene.Clear();
-            destroyQueue.Clear();
+            ClearScene();
             log.Clear();
             quit = false;
             pendingLevel = -1;
@@ -44,6 +41,14 @@ namespace UnityEngine
             SystemInfo.supportsGyroscope = true;
             AndroidJavaObject.orientation = new float[3];
             WebCamTexture.devices = new WebCamDevice[0];
+        }
+
+        static void ClearScene()
+        {
+            foreach (GameObject g in scene)
+                g.destroyed = true;
+            scene.Clear();
+            destroyQueue.Clear();
         }
 
         internal static void Log(string line)
@@ -67,10 +72,7 @@ namespace UnityEngine
         /// <summary>Loads scene n at once: the old scene goes, the builder makes the new one, then Awake.</summary>
         public static void LoadLevel(int level)
         {
-            foreach (GameObject g in scene)
-                g.destroyed = true;
-            scene.Clear();
-            destroyQueue.Clear();
+            ClearScene();
             Application.loadedLevel = level;
             building = true;
             try { SceneBuilder?.Invoke(level); }

@@ -62,7 +62,6 @@ public class EditorTests : World
         Engine.Frames(2);
     }
 
-    static Vector3 Round(Vector3 v) => new Vector3((float)System.Math.Round(v.x, 2), (float)System.Math.Round(v.y, 2), (float)System.Math.Round(v.z, 2));
 
     [Fact]
     public void ATargetIsAddedInFrontMovedSavedAndFoundAgainOnTheNextVisit()
@@ -71,12 +70,12 @@ public class EditorTests : World
         Assert.Equal(new[] { "Target 1", "Target 2", "Target 3", "Duck", "Explosives", "Balloons", "Zombies" }, control.tSelector.items);
         Add("Target 1");
         GameObject target = control.currentObject.mObject;
-        Assert.Equal(new Vector3(0, 0, 10), Round(target.transform.position));
-        Assert.Equal(new Vector3(0, 0, -1), Round(target.transform.forward));
+        Assert.Equal(new Vector3(0, 0, 10), Round(target.transform.position, 2));
+        Assert.Equal(new Vector3(0, 0, -1), Round(target.transform.forward, 2));
         Assert.Equal("1/1", control.targetDisplay.text);
-        Assert.Equal(new Vector3(0, 2, 10), Round(control.tIndicator.transform.position));
+        Assert.Equal(new Vector3(0, 2, 10), Round(control.tIndicator.transform.position, 2));
         Stick(control.joystickLeft, 1, 0, 25);
-        Assert.Equal(1f, Round(target.transform.position).x);
+        Assert.Equal(1f, Round(target.transform.position, 2).x);
         Click(control.saveBtn.transform);
 
         OpenEditor();
@@ -85,10 +84,10 @@ public class EditorTests : World
         Assert.Equal("1/1", control.targetDisplay.text);
         Stick(control.joystickLeft, 0, 1, 25);
         Assert.True(control.currentObject.mObject.transform.position.z > 10.5f);
-        Assert.Equal(0f, Round(control.currentObject.mObject.transform.position).y);
+        Assert.Equal(0f, Round(control.currentObject.mObject.transform.position, 2).y);
         Assert.DoesNotContain(Engine.log, l => l.Contains("Exception"));
         Click(control.resetBtn.transform);
-        Assert.Equal(new Vector3(0, 0, 10), Round(control.currentObject.mObject.transform.position));
+        Assert.Equal(new Vector3(0, 0, 10), Round(control.currentObject.mObject.transform.position, 2));
 
         Click(control.menuBtn.transform);
         Assert.Equal(3, Application.loadedLevel);
@@ -171,10 +170,10 @@ public class EditorTests : World
         Assert.Equal("ReloadBtn", GameObject.Find("MRBackground").GetComponent<UISprite>().spriteName);
         Quaternion start = control.currentObject.mObject.transform.rotation;
         Stick(control.joystickLeft, 1, 0, 30);
-        Assert.Equal(new Vector3(0, 0, 10), Round(control.currentObject.mObject.transform.position));
-        Assert.NotEqual(Round(start * Vector3.forward), Round(control.currentObject.mObject.transform.forward));
+        Assert.Equal(new Vector3(0, 0, 10), Round(control.currentObject.mObject.transform.position, 2));
+        Assert.NotEqual(Round(start * Vector3.forward, 2), Round(control.currentObject.mObject.transform.forward, 2));
         Click(control.resetBtn.transform);
-        Assert.Equal(Round(start * Vector3.forward), Round(control.currentObject.mObject.transform.forward));
+        Assert.Equal(Round(start * Vector3.forward, 2), Round(control.currentObject.mObject.transform.forward, 2));
     }
 
     [Fact]

@@ -16,7 +16,6 @@ public class GameTests : World
         Press(fire.transform, false);
     }
 
-    static Vector3 Round(Vector3 v) => new Vector3((float)System.Math.Round(v.x, 1), (float)System.Math.Round(v.y, 1), (float)System.Math.Round(v.z, 1));
 
     [Fact]
     public void TheGameStartsWithTheChosenGunTheCountdownAndTheCameraFollowingTheGyroscope()
@@ -53,8 +52,8 @@ public class GameTests : World
         Assert.Equal(GameState.PLAY, Globals.gameState);
         Assert.Null(GameObject.Find("Countdown"));
         Assert.Equal(1, Logged("Activity moveAdUp"));
-        Assert.Equal(new Vector3(0, 0, 1), Round(cam.transform.forward));
-        Assert.Equal(new Vector3(0, 1, 0), Round(cam.transform.up));
+        Assert.Equal(new Vector3(0, 0, 1), Round(cam.transform.forward, 1));
+        Assert.Equal(new Vector3(0, 1, 0), Round(cam.transform.up, 1));
         Assert.Equal(0, Logged("Activity GyroUnavailable"));
     }
 
@@ -72,15 +71,15 @@ public class GameTests : World
             Make<bord>("BorderRight").type = 2;
         }, 9);
         Engine.Frame();
-        Assert.Equal(new Vector3(-7.7f, -4.6f, 8), Round(GameObject.Find("BorderLeft").transform.position));
-        Assert.Equal(new Vector3(7.7f, -4.6f, 8), Round(GameObject.Find("BorderRight").transform.position));
+        Assert.Equal(new Vector3(-7.7f, -4.6f, 8), Round(GameObject.Find("BorderLeft").transform.position, 1));
+        Assert.Equal(new Vector3(7.7f, -4.6f, 8), Round(GameObject.Find("BorderRight").transform.position, 1));
         Engine.Frames(100);
-        Assert.Equal(new Vector3(0.5f, 0, 0.9f), Round(cam.transform.forward));
+        Assert.Equal(new Vector3(0.5f, 0, 0.9f), Round(cam.transform.forward, 1));
 
         Globals.rotationSpeed = 0;
         AndroidJavaObject.orientation = new[] { -30f, 0f, -90f };
         Engine.Frames(100);
-        Assert.Equal(new Vector3(0.5f, 0, 0.9f), Round(cam.transform.forward));
+        Assert.Equal(new Vector3(0.5f, 0, 0.9f), Round(cam.transform.forward, 1));
     }
 
     [Fact]
@@ -235,8 +234,8 @@ public class GameTests : World
         Hold("FireRight", 5);
         Engine.Frames(5);
         GameObject hole = GameObject.Find("I1(Clone)");
-        Assert.Equal(Round(Muzzle + new Vector3(0, 0, 10)), Round(hole.transform.position));
-        Assert.Equal(new Vector3(0, 0, -1), Round(hole.transform.forward));
+        Assert.Equal(Round(Muzzle + new Vector3(0, 0, 10), 1), Round(hole.transform.position, 1));
+        Assert.Equal(new Vector3(0, 0, -1), Round(hole.transform.forward, 1));
     }
 
     [Theory]
@@ -283,7 +282,7 @@ public class GameTests : World
         }, 4);
         Engine.Frames(6);
         Assert.Null(GameObject.Find("Flash"));
-        Assert.Equal(new Vector3(0, 0, -1), Round(GameObject.Find("Hole").transform.forward));
+        Assert.Equal(new Vector3(0, 0, -1), Round(GameObject.Find("Hole").transform.forward, 1));
         Engine.Frames(60);
         Assert.Equal(5, Named("Splatter").Count());
         Assert.Contains(Named("Splatter"), s => s.transform.position.y == 0 && s.transform.parent == null);

@@ -170,5 +170,8 @@ public abstract class World
         Globals.gameState = GameState.PLAY;
     }
 
+    protected static Vector3 Round(Vector3 v, int digits) =>
+        new Vector3((float)Math.Round(v.x, digits), (float)Math.Round(v.y, digits), (float)Math.Round(v.z, digits));
+
     protected static IEnumerable<GameObject> Named(string prefix) => Engine.Objects().Where(g => g.name.StartsWith(prefix));
 }
