@@ -185,6 +185,11 @@ public class GameTests : World
         Assert.Equal(5, Globals.currentShells.Count);
         Assert.Equal(5, Named("Shell1").Count());
         Assert.True(first == null);
+
+        Globals.maxShells = 2;
+        Hold(button, 21);
+        Assert.Equal(2, Globals.currentShells.Count);
+        Assert.Equal(2, Named("Shell1").Count());
     }
 
     [Fact]
@@ -320,6 +325,10 @@ public class GameTests : World
         Engine.Frames(130);
         Assert.Single(Named("Rocket"));
         Assert.Equal(1, Globals.magazineRight);
+        Vector3 muzzle = Muzzle;
+        Hold("FireRight", 3);
+        Engine.Frames(10);
+        Assert.Equal(Round(muzzle + new Vector3(0, 0, 10), 1), Round(Named("I3").Last().transform.position, 1));
     }
 
     static void TargetGame(HandState hands = HandState.RIGHT)

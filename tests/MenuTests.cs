@@ -23,6 +23,7 @@ public class MenuTests : World
         PlayerPrefs.SetInt("SmileUnlock", 1);
         PlayerPrefs.SetInt("RPGUnlock", 2);
         PlayerPrefs.SetInt("TotalHits", 7);
+        PlayerPrefs.SetInt("TotalTarget", 214);
         StartUp();
         Assert.Equal(100, Globals.maxShells);
         Globals.justStarted = true;
@@ -31,6 +32,7 @@ public class MenuTests : World
         Assert.True(Globals.unlocks.smile);
         Assert.False(Globals.unlocks.rpg);
         Assert.Equal(7, Globals.statistics.hits);
+        Assert.Equal(214, Globals.statistics.target);
     }
 
     [Fact]
@@ -61,8 +63,10 @@ public class MenuTests : World
         Assert.Equal(3, Application.loadedLevel);
         Click(Make<Options_MainMenu>("Options"));
         Assert.Equal(1, Application.loadedLevel);
+        Globals.gameType = GameType.TARGETS;
         Click(Make<Armory_MainMenu>("Armory"));
         Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(GameType.FREESHOOT, Globals.gameType);
         Click(Make<RateApp>("Rate"));
         Click(Make<UpgradeApp>("Upgrade"));
         Assert.Equal(1, Logged("OpenURL market://details?id=com.belretia.gunsarfree"));

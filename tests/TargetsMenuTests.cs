@@ -92,6 +92,7 @@ public class TargetsMenuTests : World
         Engine.Frame(() => actions.selection = "Delete");
         Click(go);
         Assert.Equal(0, PlayerPrefs.GetInt("TL5Total"));
+        Assert.Equal("0", Label(0));
 
         foreach (string key in new[] { "Shots", "Hits", "Zombie", "ZombieHead", "Sign", "Explosion", "Balloon", "Target", "ZombieKills" })
             PlayerPrefs.SetInt("Total" + key, 9);

@@ -199,6 +199,7 @@ public class Control_TM : MonoBehaviour
         string tl = "TL" + Globals.targetLevel + "Total";
 
         PlayerPrefs.SetInt(tl, 0);
+        labels[0].text = "0";
     }
 
     /// <summary>

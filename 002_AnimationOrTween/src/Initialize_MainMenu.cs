@@ -204,6 +204,11 @@ public class Initialize_MainMenu : MonoBehaviour
         else
             PlayerPrefs.SetInt("TotalBalloon", 0);
 
+        if (PlayerPrefs.HasKey("TotalTarget"))
+            Globals.statistics.target = PlayerPrefs.GetInt("TotalTarget");
+        else
+            PlayerPrefs.SetInt("TotalTarget", 0);
+
         if (PlayerPrefs.HasKey("TotalExplosion"))
             Globals.statistics.explosion = PlayerPrefs.GetInt("TotalExplosion");
         else

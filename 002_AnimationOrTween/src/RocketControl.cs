@@ -66,6 +66,7 @@ public class RocketControl : UI.MonoBehaviour {
 
         isMoving = true;
         transform.parent = null;
+        startPosition = transform.position;
         rigidbody.AddForce(transform.forward*100,UI.ForceMode.Impulse);
         transform.GetChild(0).gameObject.SetActive(true);
 
@@ -75,6 +76,7 @@ public class RocketControl : UI.MonoBehaviour {
     	isMoving = true;
     	missTarget = true;
         transform.parent = null;
+        startPosition = transform.position;
         rigidbody.AddForce(transform.forward*100,UI.ForceMode.Impulse);
         transform.GetChild(0).gameObject.SetActive(true);
     }

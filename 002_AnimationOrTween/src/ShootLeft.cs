@@ -313,7 +313,7 @@ public class ShootLeft : MonoBehaviour
 		Globals.totalShells++;
 		
 		// At most maxShells shells stay in the scene; the oldest is destroyed first.
-		if(Globals.totalShells > Globals.maxShells)
+		while(Globals.totalShells > Globals.maxShells)
 		{
 			Destroy(Globals.currentShells[0]);
 			Globals.currentShells.RemoveAt(0);

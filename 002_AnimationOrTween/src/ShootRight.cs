@@ -338,7 +338,7 @@ public class ShootRight : UnityEngine.MonoBehaviour {
         Globals.currentShells.Add(t);
         Globals.totalShells++;
 
-        if(Globals.totalShells > Globals.maxShells) {
+        while(Globals.totalShells > Globals.maxShells) {
             UI.Object.Destroy(Globals.currentShells[0]);
             Globals.currentShells.RemoveAt(0);
             Globals.totalShells--;
