@@ -58,6 +58,8 @@ static class Program
                 Console.WriteLine("? " + line.Trim() + ": see the README for the commands");
             }
         }
+        // Closing the app writes PlayerPrefs, as the Unity player does.
+        PlayerPrefs.Save();
     }
 
     /// <summary>

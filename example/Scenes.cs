@@ -159,7 +159,8 @@ static class Scenes
 
         var shots = new List<ShootLeft>();
         var left = Obj("LeftSide");
-        var leftFire = Make<ShootLeft>("FireLeft", Obj("ButtonBarLeft", left));
+        Obj("ButtonBarLeft", left);
+        var leftFire = Make<ShootLeft>("FireLeft", left);
         Make<UILabel>("AmmoTextLeft", left);
         var right = Obj("RightSide");
         var rightFire = Make<ShootRight>("FireRight", right);
@@ -186,8 +187,8 @@ static class Scenes
 
         Make<UILabel>("Countdown").gameObject.AddComponent<StartCountdown>();
         Make<GUITexture>("Background").gameObject.AddComponent<Backgrou>();
-        Make<bord>("BorderLeft").type = 1;
-        Make<bord>("BorderRight").type = 2;
+        Make<bord>("BorderLeft", cam).type = 1;
+        Make<bord>("BorderRight", cam).type = 2;
 
         if (targets)
         {

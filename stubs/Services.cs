@@ -66,8 +66,10 @@ namespace UnityEngine
             Engine.pendingLevel = index;
         }
 
+        /// <summary>Writes PlayerPrefs, as the Unity player does on quitting.</summary>
         public static void Quit()
         {
+            PlayerPrefs.Save();
             Engine.Log("Quit");
             Engine.quit = true;
         }

@@ -217,14 +217,16 @@ public class GameTests : World
         Assert.NotNull(GameObject.FindWithTag(kept));
         Assert.Null(GameObject.Find(gone));
         Assert.Equal(hands == HandState.DUAL, GameObject.FindWithTag("GunRight") != null);
-        if (hands == HandState.LEFT)
+        Hold("FireLeft", 21);
+        Assert.Equal(26, Globals.magazineLeft);
+        Assert.Equal("26", GameObject.Find("AmmoTextLeft").GetComponent<UILabel>().text);
+        Engine.Frame(() => GameObject.Find("FireLeft").SendMessage("manualReload1"));
+        Engine.Frames(130);
+        Assert.Equal(30, Globals.magazineLeft);
+        if (hands == HandState.DUAL)
         {
-            Hold("FireLeft", 21);
-            Assert.Equal(26, Globals.magazineLeft);
-            Assert.Equal("26", GameObject.Find("AmmoTextLeft").GetComponent<UILabel>().text);
-            Engine.Frame(() => GameObject.Find("FireLeft").SendMessage("manualReload1"));
-            Engine.Frames(130);
-            Assert.Equal(30, Globals.magazineLeft);
+            Hold("FireRight", 21);
+            Assert.Equal((30, 26), (Globals.magazineLeft, Globals.magazineRight));
         }
     }
 

@@ -136,7 +136,8 @@ public abstract class World
             return g;
         }).ToArray();
         var left = Obj("LeftSide");
-        var fireLeft = Make<ShootLeft>("FireLeft", Obj("ButtonBarLeft", left));
+        Obj("ButtonBarLeft", left);
+        var fireLeft = Make<ShootLeft>("FireLeft", left);
         Make<UILabel>("AmmoTextLeft", left);
         var right = Obj("RightSide");
         var fireRight = Make<ShootRight>("FireRight", right);
