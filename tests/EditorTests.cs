@@ -182,15 +182,15 @@ public class EditorTests : World
         Globals.showTooltips = 1;
         OpenEditor();
         Engine.Frames(299);
-        Assert.Equal(8, Engine.Objects().Count(g => g.name.StartsWith("Tip")));
+        Assert.Equal(8, Named("Tip").Count());
         Engine.Frames(3);
-        Assert.Equal(7, Engine.Objects().Count(g => g.name.StartsWith("Tip")));
+        Assert.Equal(7, Named("Tip").Count());
         Engine.Frames(10);
         Assert.Equal(1, Logged("Activity moveAdUp"));
 
         Globals.showTooltips = 0;
         OpenEditor();
         Engine.Frame();
-        Assert.DoesNotContain(Engine.Objects(), g => g.name.StartsWith("Tip"));
+        Assert.Empty(Named("Tip"));
     }
 }
