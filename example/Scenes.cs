@@ -66,10 +66,10 @@ static class Scenes
         var type = Popup("OptionType", new[] { "General", "Gameplay" }, "General").gameObject.AddComponent<OptionType>();
         type.generalRoot = Obj("GeneralRoot");
         type.gameplayRoot = Obj("GameplayRoot");
-        Slider<Rotation_Options>("RotationSlider", type.gameplayRoot, (s, l, sl) => { s.label = l; s.slider = sl; });
-        Slider<MaxShells_Options>("MaxShellsSlider", type.gameplayRoot, (s, l, sl) => { s.label = l; s.slider = sl; });
-        Slider<MaxZombies>("MaxZombiesSlider", type.gameplayRoot, (s, l, sl) => { s.label = l; s.slider = sl; });
-        Slider<ImpactDistance_Options>("ImpactDistanceSlider", type.gameplayRoot, (s, l, sl) => { s.label = l; s.slider = sl; });
+        Slider<Rotation_Options>("RotationSlider", type.gameplayRoot);
+        Slider<MaxShells_Options>("MaxShellsSlider", type.gameplayRoot);
+        Slider<MaxZombies>("MaxZombiesSlider", type.gameplayRoot);
+        Slider<ImpactDistance_Options>("ImpactDistanceSlider", type.gameplayRoot);
         Make<UICheckbox>("MuteAudio_Checkbox", type.generalRoot).gameObject.AddComponent<MuteAudio_Options>();
         Make<UICheckbox>("Tooltip_Checkbox", type.generalRoot).gameObject.AddComponent<Tooltips>();
         for (int id = 0; id < 2; id++)
@@ -81,10 +81,13 @@ static class Scenes
         }
     }
 
-    static void Slider<T>(string name, GameObject parent, System.Action<T, UILabel, UISlider> wire) where T : MonoBehaviour, new()
+    /// <summary>A slider with its label and its option script, which holds both.</summary>
+    static void Slider<T>(string name, GameObject parent) where T : MonoBehaviour, new()
     {
         var label = Make<UILabel>(name, parent);
-        wire(label.gameObject.AddComponent<T>(), label, label.gameObject.AddComponent<UISlider>());
+        dynamic option = label.gameObject.AddComponent<T>();
+        option.label = label;
+        option.slider = label.gameObject.AddComponent<UISlider>();
     }
 
     static void WeaponMenu()
@@ -157,7 +160,6 @@ static class Scenes
             .Select(n => new AudioClip { name = n }).ToArray();
         Make<ImpactController>("ImpactControl").impacts = Impacts();
 
-        var shots = new List<ShootLeft>();
         var left = Obj("LeftSide");
         Obj("ButtonBarLeft", left);
         var leftFire = Make<ShootLeft>("FireLeft", left);
