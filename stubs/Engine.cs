@@ -1,7 +1,7 @@
 // Stand-in for the Unity player's runtime: the scene, the life cycle (Awake, Start, FixedUpdate,
-// Update), the frame loop, level loading, message sending and the log. The host (the example or a
-// test) plays the player's part through the public members here: it builds scenes, runs frames and
-// gives input.
+// Update, OnDestroy), the frame loop, level loading, message sending and the log. The host (the
+// example or a test) plays the player's part through the public members here: it builds scenes,
+// runs frames and gives input.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,8 +45,8 @@ namespace UnityEngine
 
         static void ClearScene()
         {
-            foreach (GameObject g in scene)
-                g.destroyed = true;
+            foreach (GameObject g in scene.ToList())
+                Gone(g);
             scene.Clear();
             destroyQueue.Clear();
         }
@@ -144,9 +144,17 @@ namespace UnityEngine
                 return;
             foreach (Transform child in g.transform.children.ToList())
                 Kill(child.gameObject);
-            g.destroyed = true;
+            Gone(g);
             scene.Remove(g);
             g.transform.parentT?.children.Remove(g.transform);
+        }
+
+        /// <summary>Marks the object destroyed; its scripts that woke get OnDestroy.</summary>
+        static void Gone(GameObject g)
+        {
+            g.destroyed = true;
+            foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken).ToList())
+                Call(b, "OnDestroy", null, false);
         }
 
         internal static void Enter(GameObject g)

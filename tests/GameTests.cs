@@ -190,6 +190,13 @@ public class GameTests : World
         Hold(button, 21);
         Assert.Equal(2, Globals.currentShells.Count);
         Assert.Equal(2, Named("Shell1").Count());
+
+        // A gun class without a shell prefab keeps an empty one in its place.
+        Globals.gunType = GunType.SNIPER;
+        Hold(button, 21);
+        Assert.Empty(Named("Shell1"));
+        Assert.Equal(2, Globals.currentShells.Count);
+        Assert.DoesNotContain(Engine.log, l => l.Contains("Exception"));
     }
 
     [Fact]

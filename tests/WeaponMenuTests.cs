@@ -67,6 +67,10 @@ public class WeaponMenuTests : World
         Assert.Equal("Blood", menu.impactType.selection);
         Assert.Equal(CurrentGun.DESERTEAGLE, Globals.currentGun);
         Assert.Equal(aim, Globals.aimPosition);
+        Choose(menu.handsType, "Left");
+        Assert.Equal(new Vector3(0, -5, 0), Globals.aimPosition);
+        OpenMenu();
+        Assert.Equal(new Vector3(0, -5, 0), Globals.aimPosition);
     }
 
     [Fact]

@@ -14,12 +14,21 @@ public class BackgroundImg : MonoBehaviour {
 		// no feed starts until the next Start.
 		if (Application.HasUserAuthorization(UserAuthorization.WebCam)){
 			devices = WebCamTexture.devices;
-			// Always uses the first listed camera.
-			deviceName = devices[0].name;
-			camfeed = new WebCamTexture (deviceName);
-			if (camfeed != null){
-				camfeed.Play ();
+			// Always uses the first listed camera, where there is one.
+			if (devices.Length > 0){
+				deviceName = devices[0].name;
+				camfeed = new WebCamTexture (deviceName);
+				if (camfeed != null){
+					camfeed.Play ();
+				}
 			}
+		}
+	}
+	
+	// Gives the device's camera back when the object or its scene goes.
+	void OnDestroy(){
+		if (camfeed != null){
+			camfeed.Stop ();
 		}
 	}
 	

@@ -299,16 +299,18 @@ public class ShootLeft : MonoBehaviour
 			shell = (GameObject) Instantiate(shellTypes[3], ejector.transform.position, gun.transform.rotation);
 			break;
 		default:
-			// Types without a shell prefab get an empty object, which has no rigidbody, so the
-			// force calls below depend on one being present.
+			// Types without a shell prefab get an empty object, which has no rigidbody to push.
 			shell = new GameObject();
 			break;
 		}
 
 		// The integer overload returns 0 to 63, giving a random spin strength.
 		float rand = Random.Range(0,64);
-		shell.rigidbody.AddForce(ejector.transform.right*1.5f,ForceMode.Impulse);
-		shell.rigidbody.AddTorque(ejector.transform.up*-rand,ForceMode.Impulse);
+		if (shell.rigidbody != null)
+		{
+			shell.rigidbody.AddForce(ejector.transform.right*1.5f,ForceMode.Impulse);
+			shell.rigidbody.AddTorque(ejector.transform.up*-rand,ForceMode.Impulse);
+		}
 		Globals.currentShells.Add(shell);
 		Globals.totalShells++;
 		

@@ -331,8 +331,11 @@ public class ShootRight : UnityEngine.MonoBehaviour {
         // The int overload gives a whole number from 0 to 63, which becomes a random spin on each
         // shell.
         float five = UI.Random.Range(0, 64);
-        t.rigidbody.AddForce(ejector.transform.right*1.5f, UI.ForceMode.Impulse);
-        t.rigidbody.AddTorque(ejector.transform.up*-five, UI.ForceMode.Impulse);
+        // Types without a shell prefab get an empty object, which has no rigidbody to push.
+        if(t.rigidbody != null) {
+            t.rigidbody.AddForce(ejector.transform.right*1.5f, UI.ForceMode.Impulse);
+            t.rigidbody.AddTorque(ejector.transform.up*-five, UI.ForceMode.Impulse);
+        }
         // Shells form a first-in, first-out list capped at maxShells. With maxShells 20, the 21st
         // shell destroys the oldest one.
         Globals.currentShells.Add(t);

@@ -19,6 +19,6 @@ public class SoundController : MonoBehaviour {
             else { AudioSource.PlayClipAtPoint(sounds[5], pos); }
         }
     }
-	public void RPGShot(Vector3 pos) {if (!Globals.muteAudio){AudioSource.PlayClipAtPoint(sounds[5], pos);}}
+	public void RPGShot(Vector3 pos) {if (!Globals.muteAudio){AudioSource.PlayClipAtPoint(sounds[4], pos);}}
 	public void reloadClip(Vector3 pos) {if (!Globals.muteAudio){AudioSource.PlayClipAtPoint(sounds[6], pos);}}
 }

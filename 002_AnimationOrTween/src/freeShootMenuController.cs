@@ -178,6 +178,9 @@ public class FreeShootMenuController : MonoBehaviour
 	/// </summary>
 	private void setWeaponType()
 	{
+		// Most setters write no aim position for Left, which then keeps zero, as the assault guns
+		// write for it.
+		Globals.aimPosition = new Vector3(0f, 0f, 0f);
 		switch (currentClass)
 		{
 		case "Assault":
