@@ -1,9 +1,9 @@
-using UI = UnityEngine;
+using UnityEngine;
 
 /// <summary>
 /// Start and Update are empty, so this component adds no behaviour.
 /// </summary>
-public class AdsControl : UI.MonoBehaviour {
+public class AdsControl : MonoBehaviour {
    
 
 	 void Start () {

@@ -1,15 +1,15 @@
-using UI = UnityEngine;
+using UnityEngine;
 
 /// <summary>
 /// Shows the first camera's feed on this GUITexture. The back key sets UNLOADDATA, which saves the
 /// stats, stops the camera and sets EXIT, and on the next frame EXIT loads the scene that matches
 /// the game type.
 /// </summary>
-public class Backgrou  : UI.MonoBehaviour {
+public class Backgrou  : MonoBehaviour {
 
-    private UI.WebCamDevice[] devices;
+    private WebCamDevice[] devices;
     private string deviceName = "";
-    private UI.WebCamTexture camfeed;
+    private WebCamTexture camfeed;
     private bool killcam;
 	
 	 public void Start () {
@@ -32,7 +32,7 @@ public class Backgrou  : UI.MonoBehaviour {
 
 			default: 
 				// The back key ends the game.
-				if(UI.Input.GetKeyUp(UI.KeyCode.Escape)) {
+				if(Input.GetKeyUp(KeyCode.Escape)) {
 					Globals.gameState = GameState.UNLOADDATA;
 				}
 				switch(Globals.gameState) {
@@ -48,10 +48,10 @@ public class Backgrou  : UI.MonoBehaviour {
 						case GameState.EXIT :
 
 						    switch(Globals.gameType) {
-								case GameType.FREESHOOT : UI.Application.LoadLevel(2); break;
-								case GameType.TARGETS : UI.Application.LoadLevel(7); break;
+								case GameType.FREESHOOT : Application.LoadLevel(2); break;
+								case GameType.TARGETS : Application.LoadLevel(7); break;
 								default:     
-										UI.Application.LoadLevel(3);
+										Application.LoadLevel(3);
 								break;
 							}
 
@@ -74,7 +74,7 @@ public class Backgrou  : UI.MonoBehaviour {
 
         if(camfeed != null) {
             if(camfeed.didUpdateThisFrame) {
-                GetComponent<UI.GUITexture>().texture = camfeed;
+                GetComponent<GUITexture>().texture = camfeed;
             }
         }
     }
@@ -83,13 +83,13 @@ public class Backgrou  : UI.MonoBehaviour {
 
     // loadCamera runs only from Start, so the feed starts only if authorization is already held at
     // this check.
-    UI.Application.RequestUserAuthorization(UI.UserAuthorization.WebCam);
-    if(UI.Application.HasUserAuthorization(UI.UserAuthorization.WebCam)) {
+    Application.RequestUserAuthorization(UserAuthorization.WebCam);
+    if(Application.HasUserAuthorization(UserAuthorization.WebCam)) {
 
-        devices = UI.WebCamTexture.devices; //Reference to webCams
+        devices = WebCamTexture.devices; //Reference to webCams
         if(devices.Length > 0){ //did we get more than null devices?
             deviceName = devices[0].name; //name first camera capable
-            camfeed = new UI.WebCamTexture(deviceName); //means texture on camera named
+            camfeed = new WebCamTexture(deviceName); //means texture on camera named
             if(camfeed != null) {
                 camfeed.Play();
             }

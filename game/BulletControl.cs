@@ -1,32 +1,32 @@
-using UI = UnityEngine;
+using UnityEngine;
 
 /// <summary>
 /// Free-shoot bullet. Once it has travelled 2.5 beyond impactDistance, its mark is placed at
 /// exactly impactDistance, e.g. past 12.5 the mark goes at 10.
 /// </summary>
-public class BulletControl : UI.MonoBehaviour {
+public class BulletControl : MonoBehaviour {
 	
-	private UI.Vector3 startPosition;
+	private Vector3 startPosition;
 	private ImpactController iControl;
 	 void Start () {
 
-		UI.GameObject control = UI.GameObject.Find ("ImpactControl");
+		GameObject control = GameObject.Find ("ImpactControl");
 		iControl = control.GetComponent<ImpactController>() as ImpactController;
 
 		startPosition = transform.position;
-		rigidbody.AddForce(transform.forward*250,UI.ForceMode.Impulse);
+		rigidbody.AddForce(transform.forward*250,ForceMode.Impulse);
 	}
 	
 
 	void Update () {
 
-		if(UI.Vector3.Distance(startPosition,transform.position) > Globals.impactDistance+2.5f) {
+		if(Vector3.Distance(startPosition,transform.position) > Globals.impactDistance+2.5f) {
 			destroyBullet();
 		}
 	}
 
 	private void destroyBullet() {
-		UI.Vector3 tempPos = startPosition+transform.forward*Globals.impactDistance;
+		Vector3 tempPos = startPosition+transform.forward*Globals.impactDistance;
 
 		// A bullet type not listed here leaves no mark.
 		switch(Globals.bulletType) {

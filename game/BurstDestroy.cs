@@ -1,9 +1,9 @@
-using UI = UnityEngine;
+using UnityEngine;
 
 /// <summary>
 /// A muzzle flash that removes itself after about 0.11 seconds.
 /// </summary>
-public class BurstDestroy : UI.MonoBehaviour {
+public class BurstDestroy : MonoBehaviour {
 	
 	private float lifeTime = 0.11f;
 
@@ -13,7 +13,7 @@ public class BurstDestroy : UI.MonoBehaviour {
 	
 
 	void Update () {
-		lifeTime -= UI.Time.deltaTime;
+		lifeTime -= Time.deltaTime;
 
 		if(lifeTime < 0f) {
 			Destroy(gameObject);

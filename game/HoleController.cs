@@ -1,19 +1,19 @@
-using UI = UnityEngine;
+using UnityEngine;
 
 /// <summary>
 /// Turns toward the main camera once at spawn and removes itself after 8 seconds.
 /// </summary>
-public class HoleController : UI.MonoBehaviour {
+public class HoleController : MonoBehaviour {
 	
 	private float lifeTime = 8.0f;
 
 	void Start () {
-		transform.LookAt(UI.Camera.mainCamera.transform);
+		transform.LookAt(Camera.mainCamera.transform);
 	}
 	
 
 	void Update () {
-		lifeTime -= UI.Time.deltaTime;
+		lifeTime -= Time.deltaTime;
 
 		if(lifeTime < 0.0f) {
 			Destroy(gameObject);

@@ -1,19 +1,19 @@
-using UI = UnityEngine;
+using UnityEngine;
 
 /// <summary>
 /// Launching a rocket clears its parent so it stops following the muzzle, pushes it forward with an
 /// impulse of 100 and switches on its first child.
 /// </summary>
-public class RocketControl : UI.MonoBehaviour {
+public class RocketControl : MonoBehaviour {
 
-    private UI.Vector3 startPosition;
+    private Vector3 startPosition;
     private ImpactController iControl;
     private bool isMoving;
     private bool missTarget;
 		
 	void Start () {
 
-		UI.GameObject control = UI.GameObject.Find ("ImpactControl");
+		GameObject control = GameObject.Find ("ImpactControl");
 		iControl = control.GetComponent<ImpactController>() as ImpactController;
 
         startPosition = transform.position;
@@ -27,12 +27,12 @@ public class RocketControl : UI.MonoBehaviour {
 	/// </summary>
 	void Update () {
 
-        if(isMoving == true && Globals.gameType == GameType.FREESHOOT && UI.Vector3.Distance(startPosition,transform.position) > Globals.impactDistance+2.5f) {
+        if(isMoving == true && Globals.gameType == GameType.FREESHOOT && Vector3.Distance(startPosition,transform.position) > Globals.impactDistance+2.5f) {
 		    destroyRocket();
         } else if(Globals.gameType == GameType.TARGETS && isMoving == true) {
-    		if(missTarget == false && UI.Vector3.Distance(transform.position,startPosition) < 3f) {
+    		if(missTarget == false && Vector3.Distance(transform.position,startPosition) < 3f) {
     			Destroy(gameObject);
-    		} else if(missTarget == true && UI.Vector3.Distance(transform.position, startPosition) > 50f) {
+    		} else if(missTarget == true && Vector3.Distance(transform.position, startPosition) > 50f) {
     			Destroy(gameObject);
     			iControl.explosiveImpactTargetMiss(transform.position);
     		}
@@ -40,7 +40,7 @@ public class RocketControl : UI.MonoBehaviour {
     }
 
 	private void destroyRocket() {
-        UI.Vector3 tempPos = startPosition+transform.forward*Globals.impactDistance;
+        Vector3 tempPos = startPosition+transform.forward*Globals.impactDistance;
 
         switch(Globals.bulletType) {
                 case BulletType.BLOOD :
@@ -67,7 +67,7 @@ public class RocketControl : UI.MonoBehaviour {
         isMoving = true;
         transform.parent = null;
         startPosition = transform.position;
-        rigidbody.AddForce(transform.forward*100,UI.ForceMode.Impulse);
+        rigidbody.AddForce(transform.forward*100,ForceMode.Impulse);
         transform.GetChild(0).gameObject.SetActive(true);
 
     }
@@ -77,15 +77,15 @@ public class RocketControl : UI.MonoBehaviour {
     	missTarget = true;
         transform.parent = null;
         startPosition = transform.position;
-        rigidbody.AddForce(transform.forward*100,UI.ForceMode.Impulse);
+        rigidbody.AddForce(transform.forward*100,ForceMode.Impulse);
         transform.GetChild(0).gameObject.SetActive(true);
     }
 
-    public void activateRocketExplode(UI.Vector3 pos) {
+    public void activateRocketExplode(Vector3 pos) {
         isMoving = true;
         transform.parent = null;
         startPosition = pos;
-        rigidbody.AddForce(transform.forward*100,UI.ForceMode.Impulse);
+        rigidbody.AddForce(transform.forward*100,ForceMode.Impulse);
         transform.GetChild(0).gameObject.SetActive(true);
     }
 

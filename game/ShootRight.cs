@@ -1,21 +1,19 @@
-using System;
-using System.Linq;
-using UI = UnityEngine;
+using UnityEngine;
 
 /// <summary>
 /// Drives the right-hand gun and owns Globals.magazineRight and Globals.gunStateR. Real setup waits
 /// for GameState.LOADDATA, because it relies on the hand state and gun choice stored in Globals.
 /// </summary>
-public class ShootRight : UnityEngine.MonoBehaviour {
-    public UI.GameObject bullet;
-    public UI.GameObject startExplosion1;
-    public UI.GameObject startExplosion2;
-    public UI.GameObject blood;
-    public UI.GameObject explosion;
-    public UI.GameObject normal;
-    public UI.GameObject[] shellTypes;
+public class ShootRight : MonoBehaviour {
+    public GameObject bullet;
+    public GameObject startExplosion1;
+    public GameObject startExplosion2;
+    public GameObject blood;
+    public GameObject explosion;
+    public GameObject normal;
+    public GameObject[] shellTypes;
 
-    public UI.GameObject rpgRocket;
+    public GameObject rpgRocket;
     private bool loadData = true;
     private bool isShooting;
     private int isReloading;
@@ -23,9 +21,9 @@ public class ShootRight : UnityEngine.MonoBehaviour {
     private int isRecoiling;
     private float recoilHelper;
 
-    private UI.GameObject muzzle;
-    private UI.GameObject gun;
-    private UI.GameObject ejector;
+    private GameObject muzzle;
+    private GameObject gun;
+    private GameObject ejector;
     private UILabel ammoDisplay;
 
     private float fRate;
@@ -33,11 +31,11 @@ public class ShootRight : UnityEngine.MonoBehaviour {
     private int shotCount;
     private float rate;
 
-    private UI.Quaternion startRotation;
-    private UI.Quaternion endRotation;
-    private UI.Quaternion rendRotation;
+    private Quaternion startRotation;
+    private Quaternion endRotation;
+    private Quaternion rendRotation;
 
-    private UI.GameObject currentRocket;
+    private GameObject currentRocket;
 
     private SoundController soundBox;
     private ImpactController impactController;
@@ -51,10 +49,10 @@ public class ShootRight : UnityEngine.MonoBehaviour {
         Globals.magazineRight = Globals.magazineSize;
         Globals.gunStateR = GunState.IDLE;
 
-        UI.GameObject soundbox = UI.GameObject.Find ("SoundBox");
+        GameObject soundbox = GameObject.Find ("SoundBox");
         soundBox = soundbox.GetComponent<SoundController>();
 
-        UI.GameObject ic = UI.GameObject.Find ("ImpactControl");
+        GameObject ic = GameObject.Find ("ImpactControl");
         impactController = ic.GetComponent<ImpactController>();
 
     }
@@ -66,19 +64,19 @@ public class ShootRight : UnityEngine.MonoBehaviour {
 
         //adjust for handstate
         if(Globals.handState == HandState.RIGHT) {
-            UI.GameObject destroy = UI.GameObject.FindWithTag("GunLeft");
-            UI.Object.Destroy(destroy);
-            destroy = UI.GameObject.Find("LeftSide");
-            UI.Object.Destroy(destroy);
+            GameObject destroy = GameObject.FindWithTag("GunLeft");
+            Object.Destroy(destroy);
+            destroy = GameObject.Find("LeftSide");
+            Object.Destroy(destroy);
         } else if(Globals.handState == HandState.DUAL) {
-            UI.GameObject destroy2 = UI.GameObject.Find("ButtonBarLeft");
-            UI.Object.Destroy(destroy2);
+            GameObject destroy2 = GameObject.Find("ButtonBarLeft");
+            Object.Destroy(destroy2);
         }
 
-        gun = UI.GameObject.FindWithTag("GunRight");
-        ammoDisplay = UI.GameObject.Find ("AmmoTextRight").GetComponent<UILabel>();
-        muzzle = UI.GameObject.Find ("BulletSpawnRight");
-        ejector = UI.GameObject.Find ("EjectorRight");
+        gun = GameObject.FindWithTag("GunRight");
+        ammoDisplay = GameObject.Find ("AmmoTextRight").GetComponent<UILabel>();
+        muzzle = GameObject.Find ("BulletSpawnRight");
+        ejector = GameObject.Find ("EjectorRight");
         Globals.magazineRight = Globals.magazineSize;
         ammoDisplay.text = "" + Globals.magazineRight;
         fRate = Globals.fireDelay;
@@ -91,19 +89,19 @@ public class ShootRight : UnityEngine.MonoBehaviour {
         startRotation = gun.transform.localRotation;
         // The reload dips the gun 20 degrees about its local X axis. The recoil kick uses
         // recoilMultiplier degrees.
-        endRotation = startRotation * UI.Quaternion.Euler(new UI.Vector3(20,0,0));
-        rendRotation = startRotation * UI.Quaternion.Euler(new UI.Vector3(Globals.recoilMultiplier,0,0));
+        endRotation = startRotation * Quaternion.Euler(new Vector3(20,0,0));
+        rendRotation = startRotation * Quaternion.Euler(new Vector3(Globals.recoilMultiplier,0,0));
 
         // The RPG keeps a loaded rocket parented to the muzzle so it follows the gun until launch.
         if(Globals.currentGun == CurrentGun.RPG) {
-            currentRocket = UI.Object.Instantiate(rpgRocket, muzzle.transform.position, muzzle.transform.rotation) as UI.GameObject;
+            currentRocket = Object.Instantiate(rpgRocket, muzzle.transform.position, muzzle.transform.rotation) as GameObject;
             currentRocket.transform.parent = muzzle.transform;
         }
 
-        UI.GameObject sight = UI.GameObject.Find("reticlesRight");
+        GameObject sight = GameObject.Find("reticlesRight");
         // The reticle sits 2.4 beyond the impact distance, e.g. impactDistance 10 puts it at z
         // 12.4.
-        sight.transform.localPosition = new UI.Vector3(sight.transform.localPosition.x, sight.transform.localPosition.y, Globals.impactDistance+2.4f);
+        sight.transform.localPosition = new Vector3(sight.transform.localPosition.x, sight.transform.localPosition.y, Globals.impactDistance+2.4f);
 
     }
     private void FixedUpdate () {
@@ -142,11 +140,11 @@ public class ShootRight : UnityEngine.MonoBehaviour {
 
         } else if(isShooting == true && isReloading == 0) {
 
-            fRate -= UI.Time.deltaTime;
+            fRate -= Time.deltaTime;
 
         } else if(isReloading != 0){
 
-            reloadTimer -= UI.Time.deltaTime;
+            reloadTimer -= Time.deltaTime;
 
             if(isReloading > 0) {
                 reloadStart();
@@ -256,7 +254,7 @@ public class ShootRight : UnityEngine.MonoBehaviour {
                 if(Globals.currentGun == CurrentGun.RPG) {
                     currentRocket.GetComponent<RocketControl>().activateRocket();
                 } else {
-                    UI.Object.Instantiate(bullet, muzzle.transform.position, muzzle.transform.rotation);
+                    Object.Instantiate(bullet, muzzle.transform.position, muzzle.transform.rotation);
                 }
 
                 break;
@@ -271,7 +269,7 @@ public class ShootRight : UnityEngine.MonoBehaviour {
 
         // Heavier guns get startExplosion2. It is parented to the muzzle so the flash follows the
         // gun.
-        UI.GameObject s;
+        GameObject s;
 
         switch (Globals.gunType) {
 
@@ -279,9 +277,9 @@ public class ShootRight : UnityEngine.MonoBehaviour {
             case GunType.SHOTGUN:
             case GunType.SNIPER:
             case GunType.SPECIAL:
-                s = UI.Object.Instantiate(startExplosion2, muzzle.transform.position, muzzle.transform.rotation) as UI.GameObject; break;
+                s = Object.Instantiate(startExplosion2, muzzle.transform.position, muzzle.transform.rotation) as GameObject; break;
             default:
-                s = UI.Object.Instantiate(startExplosion1, muzzle.transform.position, muzzle.transform.rotation) as UI.GameObject; break;
+                s = Object.Instantiate(startExplosion1, muzzle.transform.position, muzzle.transform.rotation) as GameObject; break;
         }
         s.transform.parent = muzzle.transform;
 
@@ -299,42 +297,42 @@ public class ShootRight : UnityEngine.MonoBehaviour {
 
     private void ejectShell() {
 
-        UI.GameObject t;
+        GameObject t;
         switch (Globals.gunType) {
 
             case GunType.HANDGUN:
                 soundBox.handgunShot(muzzle.transform.position);
-                t = UI.Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as UI.GameObject;
+                t = Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.SEMI:
                 soundBox.submachineShot(muzzle.transform.position);
-                t = UI.Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as UI.GameObject;
+                t = Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.AUTO:
                 soundBox.rifleShot(muzzle.transform.position);
-                t = UI.Object.Instantiate(shellTypes[1], ejector.transform.position, gun.transform.rotation) as UI.GameObject;
+                t = Object.Instantiate(shellTypes[1], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.SHOTGUN:
                 soundBox.shotgunShot(muzzle.transform.position);
-                t = UI.Object.Instantiate(shellTypes[2], ejector.transform.position, gun.transform.rotation) as UI.GameObject;
+                t = Object.Instantiate(shellTypes[2], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.SPECIAL:
                 soundBox.specialShot(muzzle.transform.position);
-                t = UI.Object.Instantiate(shellTypes[3], ejector.transform.position, gun.transform.rotation) as UI.GameObject;
+                t = Object.Instantiate(shellTypes[3], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
 
             default:
-                t = new UI.GameObject();
+                t = new GameObject();
                 break;
         }
 
         // The int overload gives a whole number from 0 to 63, which becomes a random spin on each
         // shell.
-        float five = UI.Random.Range(0, 64);
+        float five = Random.Range(0, 64);
         // Types without a shell prefab get an empty object, which has no rigidbody to push.
         if(t.rigidbody != null) {
-            t.rigidbody.AddForce(ejector.transform.right*1.5f, UI.ForceMode.Impulse);
-            t.rigidbody.AddTorque(ejector.transform.up*-five, UI.ForceMode.Impulse);
+            t.rigidbody.AddForce(ejector.transform.right*1.5f, ForceMode.Impulse);
+            t.rigidbody.AddTorque(ejector.transform.up*-five, ForceMode.Impulse);
         }
         // Shells form a first-in, first-out list capped at maxShells. With maxShells 20, the 21st
         // shell destroys the oldest one.
@@ -342,7 +340,7 @@ public class ShootRight : UnityEngine.MonoBehaviour {
         Globals.totalShells++;
 
         while(Globals.totalShells > Globals.maxShells) {
-            UI.Object.Destroy(Globals.currentShells[0]);
+            Object.Destroy(Globals.currentShells[0]);
             Globals.currentShells.RemoveAt(0);
             Globals.totalShells--;
         }
@@ -354,9 +352,9 @@ public class ShootRight : UnityEngine.MonoBehaviour {
     private void shootTarget() {
 
         Globals.statistics.shots++;
-        UI.RaycastHit hit;
+        RaycastHit hit;
 
-        if(UI.Physics.Raycast(muzzle.transform.position, muzzle.transform.forward, out hit)) {
+        if(Physics.Raycast(muzzle.transform.position, muzzle.transform.forward, out hit)) {
             Globals.statistics.hits++;
 
             // On a hit the rocket still flies, and is removed when it nears the hit point.
@@ -381,14 +379,14 @@ public class ShootRight : UnityEngine.MonoBehaviour {
 
                 case "Balloon" :
                     Globals.statistics.balloon++;
-                    UI.GameObject bObj = hit.collider.gameObject;
+                    GameObject bObj = hit.collider.gameObject;
                     BalloonControl bControl = bObj.GetComponent<BalloonControl>() as BalloonControl;
                     bControl.destroyObject();
                     break;
 
                 case "Explosive" :
                     Globals.statistics.explosion++;
-                    UI.GameObject eObj = hit.collider.gameObject;
+                    GameObject eObj = hit.collider.gameObject;
                     ExplosiveControl eControl = eObj.GetComponent<ExplosiveControl>() as ExplosiveControl;
                     eControl.destroyObject(hit.point);
                     break;
@@ -415,28 +413,28 @@ public class ShootRight : UnityEngine.MonoBehaviour {
     /// <summary>
     /// The impact is parented to the struck object so the mark moves with it.
     /// </summary>
-    private void launchExplosion(UI.Vector3 pos, UI.Transform hitObject) {
-        UI.GameObject i;
+    private void launchExplosion(Vector3 pos, Transform hitObject) {
+        GameObject i;
 
         switch (Globals.bulletType) {
             case BulletType.NORMAL :
-                i = impactController.holeImpact(pos) as UI.GameObject;
+                i = impactController.holeImpact(pos) as GameObject;
                 break;
 
             case BulletType.BLOOD :
-                i = impactController.bloodImpact(pos) as UI.GameObject;
+                i = impactController.bloodImpact(pos) as GameObject;
                 break;
 
             case BulletType.EXPLOSIVE :
-                i = impactController.explosiveImpact(pos) as UI.GameObject;
+                i = impactController.explosiveImpact(pos) as GameObject;
                 break;
 
             case BulletType.SMILE :
-                i = impactController.smileImpact(pos) as UI.GameObject;
+                i = impactController.smileImpact(pos) as GameObject;
                 break;
 
             default :
-                i = impactController.holeImpact(pos) as UI.GameObject;
+                i = impactController.holeImpact(pos) as GameObject;
                 break;
         }
 
@@ -458,8 +456,8 @@ public class ShootRight : UnityEngine.MonoBehaviour {
             reloadHelper = 0.0f;
             isReloading++;
         } else if(isReloading == 2) {
-            reloadHelper += UI.Time.deltaTime*rate;
-            gun.transform.localRotation = UI.Quaternion.Lerp(startRotation, endRotation, reloadHelper);
+            reloadHelper += Time.deltaTime*rate;
+            gun.transform.localRotation = Quaternion.Lerp(startRotation, endRotation, reloadHelper);
             // The dip is also cut short once half the delay remains, so the later phases keep
             // their time.
             if(reloadHelper >= 1 || reloadTimer <= Globals.reloadDelay/2) {
@@ -470,14 +468,14 @@ public class ShootRight : UnityEngine.MonoBehaviour {
 
                     // The new rocket appears while the gun is lowered.
                     if(Globals.currentGun == CurrentGun.RPG) {
-                        currentRocket = UI.Object.Instantiate(rpgRocket, muzzle.transform.position, muzzle.transform.rotation) as UI.GameObject;
+                        currentRocket = Object.Instantiate(rpgRocket, muzzle.transform.position, muzzle.transform.rotation) as GameObject;
                         currentRocket.transform.parent = muzzle.transform;
                     }
                 }
             }
         //pause for reload
         else if (isReloading == 3) {
-            reloadHelper -= UI.Time.deltaTime;
+            reloadHelper -= Time.deltaTime;
             if(reloadHelper < 0) {
                 reloadHelper = 0.0f;
                 isReloading++;
@@ -485,8 +483,8 @@ public class ShootRight : UnityEngine.MonoBehaviour {
             }
         } else if (isReloading == 4) {
             //bring gun back to center
-            reloadHelper += UI.Time.deltaTime*rate;
-            gun.transform.localRotation = UI.Quaternion.Lerp(endRotation, startRotation, reloadHelper);
+            reloadHelper += Time.deltaTime*rate;
+            gun.transform.localRotation = Quaternion.Lerp(endRotation, startRotation, reloadHelper);
             if(reloadHelper >= 1) {
                 reloadHelper = 0.0f;
                 isReloading++;
@@ -507,16 +505,16 @@ public class ShootRight : UnityEngine.MonoBehaviour {
             recoilHelper= 0.0f;
             isRecoiling++;
         } else if(isRecoiling == 1) {
-            recoilHelper += UI.Time.deltaTime * rate;
-            gun.transform.localRotation = UI.Quaternion.Lerp(startRotation, rendRotation, recoilHelper);
+            recoilHelper += Time.deltaTime * rate;
+            gun.transform.localRotation = Quaternion.Lerp(startRotation, rendRotation, recoilHelper);
             if(recoilHelper >= 1) {
                 recoilHelper = 0.0f;
                 isRecoiling++;
             }
             //rotate back
         } else if(isRecoiling == 2) {
-            recoilHelper += UI.Time.deltaTime * rate;
-            gun.transform.localRotation = UI.Quaternion.Lerp(rendRotation, startRotation, recoilHelper);
+            recoilHelper += Time.deltaTime * rate;
+            gun.transform.localRotation = Quaternion.Lerp(rendRotation, startRotation, recoilHelper);
             if(recoilHelper >= 1) {
                 recoilHelper = 0.0f;
                 isRecoiling = 0;

@@ -1,7 +1,7 @@
-using UI = UnityEngine;
+using UnityEngine;
 
 
-public class StartCountdown : UI.MonoBehaviour {
+public class StartCountdown : MonoBehaviour {
 	
 	/// <summary>
 	/// The countdown covers LOADDATA. It then switches to PLAY and removes itself. The label
@@ -26,17 +26,17 @@ public class StartCountdown : UI.MonoBehaviour {
             
             case GameState.LOADDATA:
 	
-            t-= UI.Time.deltaTime;
+            t-= Time.deltaTime;
             if(t<0.0f) {
                 Globals.gameState = GameState.PLAY;
                 Destroy(gameObject);
             } else {
-                display.text = "" + UI.Mathf.RoundToInt(t);
+                display.text = "" + Mathf.RoundToInt(t);
             }
             if(adShowing == false) {
                 adShowing = true;
-                UI.AndroidJavaClass jc = new UI.AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                UI.AndroidJavaObject jo = jc.GetStatic<UI.AndroidJavaObject>("currentActivity");
+                AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
                 jo.Call("moveAdUp");
             }
 
