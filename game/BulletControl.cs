@@ -10,8 +10,7 @@ public class BulletControl : MonoBehaviour {
 	private ImpactController iControl;
 	 void Start () {
 
-		GameObject control = GameObject.Find ("ImpactControl");
-		iControl = control.GetComponent<ImpactController>() as ImpactController;
+		iControl = GameObject.Find ("ImpactControl").GetComponent<ImpactController>();
 
 		startPosition = transform.position;
 		rigidbody.AddForce(transform.forward*250,ForceMode.Impulse);

@@ -199,8 +199,7 @@ public class Control_TE : MonoBehaviour {
 	
 	private void MenuClicked(GameObject current){
 		Debug.Log ("Menu Clicked");
-		Backgrou temp = background.GetComponent<Backgrou>();
-		temp.killCamera();
+		background.GetComponent<Backgrou>().killCamera();
 		Application.LoadLevel (3);
 	}
 	

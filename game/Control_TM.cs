@@ -172,8 +172,6 @@ public class Control_TM : MonoBehaviour
         labels[0].text = "" + PlayerPrefs.GetInt(tl);
 
         // total stats
-        tl = "Total";
-
         labels[2].text = "" + Globals.statistics.shots;
         labels[3].text = "" + killedTargets;
         labels[4].text = "" + (Globals.statistics.zombie + Globals.statistics.zombieHead);
@@ -183,11 +181,11 @@ public class Control_TM : MonoBehaviour
         labels[8].text = "" + Globals.statistics.zombieKills;
 
 
-        float floatValue = (float)killedTargets;
-        float intValue = (float)Globals.statistics.shots;
+        float hitCount = killedTargets;
+        float shotCount = Globals.statistics.shots;
         // Success is the share of shots that hit, in percent, and 0 when no shots were fired; for
         // example 30 hits in 120 shots gives 25.0.
-        float total = intValue > 0f ? (floatValue / intValue) * 100f : 0f;
+        float total = shotCount > 0f ? (hitCount / shotCount) * 100f : 0f;
         labels[1].text = "" + total.ToString("F1");
     }
 

@@ -4,8 +4,7 @@ public class MenuBtn_TE : MonoBehaviour {
 	
 	void OnClick(){
 		// Stops the camera feed before changing scene.
-		Backgrou root = GameObject.Find ("Background").GetComponent<Backgrou>();
-		root.killCamera();
+		GameObject.Find ("Background").GetComponent<Backgrou>().killCamera();
 		Application.LoadLevel (0);
 	}
 }

@@ -13,8 +13,7 @@ public class RocketControl : MonoBehaviour {
 		
 	void Start () {
 
-		GameObject control = GameObject.Find ("ImpactControl");
-		iControl = control.GetComponent<ImpactController>() as ImpactController;
+		iControl = GameObject.Find ("ImpactControl").GetComponent<ImpactController>();
 
         startPosition = transform.position;
 

@@ -61,11 +61,9 @@ public class ShootLeft : MonoBehaviour
 		Globals.magazineLeft = Globals.magazineSize;
 		Globals.gunStateL = GunState.IDLE;
 		
-		GameObject sb = GameObject.Find("SoundBox");
-		soundBox = sb.GetComponent<SoundController>();
+		soundBox = GameObject.Find("SoundBox").GetComponent<SoundController>();
 
-		GameObject tmp = GameObject.Find("ImpactControl");
-		impactController = tmp.GetComponent<ImpactController>();
+		impactController = GameObject.Find("ImpactControl").GetComponent<ImpactController>();
 	}
 	
 	void initialize()
@@ -342,12 +340,12 @@ public class ShootLeft : MonoBehaviour
 					case "Zombie":
 						// The zombie component sits three parents above the hit collider, so the
 						// rig hierarchy must keep that depth.
-						ZombieControl zc = hit.collider.transform.parent.transform.parent.transform.parent.gameObject.GetComponent<ZombieControl>();
+						ZombieControl zc = hit.collider.transform.parent.parent.parent.gameObject.GetComponent<ZombieControl>();
 						launchExplosion(hit.point, hit.collider.transform);
 						zc.zombieHit(hit.point, hit.collider.gameObject);
 						break;
 					case "ZombieHead":
-						ZombieControl zch = hit.collider.transform.parent.transform.parent.transform.parent.gameObject.GetComponent<ZombieControl>();
+						ZombieControl zch = hit.collider.transform.parent.parent.parent.gameObject.GetComponent<ZombieControl>();
 						launchExplosion(hit.point, hit.collider.transform);
 						zch.zombieHeadHit(hit.point, hit.collider.gameObject);
 						break;

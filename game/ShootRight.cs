@@ -49,11 +49,9 @@ public class ShootRight : MonoBehaviour {
         Globals.magazineRight = Globals.magazineSize;
         Globals.gunStateR = GunState.IDLE;
 
-        GameObject soundbox = GameObject.Find ("SoundBox");
-        soundBox = soundbox.GetComponent<SoundController>();
+        soundBox = GameObject.Find ("SoundBox").GetComponent<SoundController>();
 
-        GameObject ic = GameObject.Find ("ImpactControl");
-        impactController = ic.GetComponent<ImpactController>();
+        impactController = GameObject.Find ("ImpactControl").GetComponent<ImpactController>();
 
     }
     /// <summary>
@@ -69,8 +67,7 @@ public class ShootRight : MonoBehaviour {
             destroy = GameObject.Find("LeftSide");
             Object.Destroy(destroy);
         } else if(Globals.handState == HandState.DUAL) {
-            GameObject destroy2 = GameObject.Find("ButtonBarLeft");
-            Object.Destroy(destroy2);
+            Object.Destroy(GameObject.Find("ButtonBarLeft"));
         }
 
         gun = GameObject.FindWithTag("GunRight");
@@ -366,28 +363,26 @@ public class ShootRight : MonoBehaviour {
             switch(hit.collider.tag){
                 case "Zombie" :
                     // ZombieControl sits three parents above the collider that was struck.
-                    ZombieControl zObj = hit.collider.transform.parent.transform.parent.transform.parent.gameObject.GetComponent<ZombieControl>() as ZombieControl;
+                    ZombieControl zObj = hit.collider.transform.parent.parent.parent.gameObject.GetComponent<ZombieControl>();
                     launchExplosion(hit.point, hit.collider.transform);
                     zObj.zombieHit(hit.point, hit.collider.gameObject);
                     break;
 
                 case "ZombieHead" :
-                    ZombieControl zObj1 = hit.collider.transform.parent.transform.parent.transform.parent.gameObject.GetComponent<ZombieControl>() as ZombieControl;
+                    ZombieControl zObj1 = hit.collider.transform.parent.parent.parent.gameObject.GetComponent<ZombieControl>();
                     launchExplosion(hit.point, hit.collider.transform);
                     zObj1.zombieHeadHit(hit.point, hit.collider.gameObject);
                     break;
 
                 case "Balloon" :
                     Globals.statistics.balloon++;
-                    GameObject bObj = hit.collider.gameObject;
-                    BalloonControl bControl = bObj.GetComponent<BalloonControl>() as BalloonControl;
+                    BalloonControl bControl = hit.collider.gameObject.GetComponent<BalloonControl>();
                     bControl.destroyObject();
                     break;
 
                 case "Explosive" :
                     Globals.statistics.explosion++;
-                    GameObject eObj = hit.collider.gameObject;
-                    ExplosiveControl eControl = eObj.GetComponent<ExplosiveControl>() as ExplosiveControl;
+                    ExplosiveControl eControl = hit.collider.gameObject.GetComponent<ExplosiveControl>();
                     eControl.destroyObject(hit.point);
                     break;
 
@@ -418,23 +413,23 @@ public class ShootRight : MonoBehaviour {
 
         switch (Globals.bulletType) {
             case BulletType.NORMAL :
-                i = impactController.holeImpact(pos) as GameObject;
+                i = impactController.holeImpact(pos);
                 break;
 
             case BulletType.BLOOD :
-                i = impactController.bloodImpact(pos) as GameObject;
+                i = impactController.bloodImpact(pos);
                 break;
 
             case BulletType.EXPLOSIVE :
-                i = impactController.explosiveImpact(pos) as GameObject;
+                i = impactController.explosiveImpact(pos);
                 break;
 
             case BulletType.SMILE :
-                i = impactController.smileImpact(pos) as GameObject;
+                i = impactController.smileImpact(pos);
                 break;
 
             default :
-                i = impactController.holeImpact(pos) as GameObject;
+                i = impactController.holeImpact(pos);
                 break;
         }
 
