@@ -383,27 +383,27 @@ public class ShootLeft : MonoBehaviour
         
 	void launchExplosion(Vector3 pos, Transform hitObject)
 	{
-		GameObject explosion;
+		GameObject impact;
         
 		switch (Globals.bulletType)
 		{
 		case BulletType.BLOOD:
-			explosion = impactController.bloodImpact(pos);
+			impact = impactController.bloodImpact(pos);
 			break;
 		case BulletType.EXPLOSIVE:
-			explosion = impactController.explosiveImpact(pos);
+			impact = impactController.explosiveImpact(pos);
 			break;
         case BulletType.SMILE:
-            explosion = impactController.smileImpact(pos);
+            impact = impactController.smileImpact(pos);
             break;
         case BulletType.NORMAL:
         default:
-			explosion = impactController.holeImpact(pos);
+			impact = impactController.holeImpact(pos);
 			break;
 		}
 
 		// The impact is parented to the hit object so it moves with it.
-		explosion.transform.parent = hitObject;
+		impact.transform.parent = hitObject;
 	}
 	
 	void reloadStart()

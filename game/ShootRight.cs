@@ -266,7 +266,7 @@ public class ShootRight : MonoBehaviour {
 
         // Heavier guns get startExplosion2. It is parented to the muzzle so the flash follows the
         // gun.
-        GameObject s;
+        GameObject go;
 
         switch (Globals.gunType) {
 
@@ -274,11 +274,11 @@ public class ShootRight : MonoBehaviour {
             case GunType.SHOTGUN:
             case GunType.SNIPER:
             case GunType.SPECIAL:
-                s = Object.Instantiate(startExplosion2, muzzle.transform.position, muzzle.transform.rotation) as GameObject; break;
+                go = Object.Instantiate(startExplosion2, muzzle.transform.position, muzzle.transform.rotation) as GameObject; break;
             default:
-                s = Object.Instantiate(startExplosion1, muzzle.transform.position, muzzle.transform.rotation) as GameObject; break;
+                go = Object.Instantiate(startExplosion1, muzzle.transform.position, muzzle.transform.rotation) as GameObject; break;
         }
-        s.transform.parent = muzzle.transform;
+        go.transform.parent = muzzle.transform;
 
         fRate = Globals.fireDelay;
 
@@ -294,46 +294,46 @@ public class ShootRight : MonoBehaviour {
 
     private void ejectShell() {
 
-        GameObject t;
+        GameObject shell;
         switch (Globals.gunType) {
 
             case GunType.HANDGUN:
                 soundBox.handgunShot(muzzle.transform.position);
-                t = Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as GameObject;
+                shell = Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.SEMI:
                 soundBox.submachineShot(muzzle.transform.position);
-                t = Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as GameObject;
+                shell = Object.Instantiate(shellTypes[0], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.AUTO:
                 soundBox.rifleShot(muzzle.transform.position);
-                t = Object.Instantiate(shellTypes[1], ejector.transform.position, gun.transform.rotation) as GameObject;
+                shell = Object.Instantiate(shellTypes[1], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.SHOTGUN:
                 soundBox.shotgunShot(muzzle.transform.position);
-                t = Object.Instantiate(shellTypes[2], ejector.transform.position, gun.transform.rotation) as GameObject;
+                shell = Object.Instantiate(shellTypes[2], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
             case GunType.SPECIAL:
                 soundBox.specialShot(muzzle.transform.position);
-                t = Object.Instantiate(shellTypes[3], ejector.transform.position, gun.transform.rotation) as GameObject;
+                shell = Object.Instantiate(shellTypes[3], ejector.transform.position, gun.transform.rotation) as GameObject;
                 break;
 
             default:
-                t = new GameObject();
+                shell = new GameObject();
                 break;
         }
 
         // The int overload gives a whole number from 0 to 63, which becomes a random spin on each
         // shell.
-        float five = Random.Range(0, 64);
+        float rand = Random.Range(0, 64);
         // Types without a shell prefab get an empty object, which has no rigidbody to push.
-        if(t.rigidbody != null) {
-            t.rigidbody.AddForce(ejector.transform.right*1.5f, ForceMode.Impulse);
-            t.rigidbody.AddTorque(ejector.transform.up*-five, ForceMode.Impulse);
+        if(shell.rigidbody != null) {
+            shell.rigidbody.AddForce(ejector.transform.right*1.5f, ForceMode.Impulse);
+            shell.rigidbody.AddTorque(ejector.transform.up*-rand, ForceMode.Impulse);
         }
         // Shells form a first-in, first-out list capped at maxShells. With maxShells 20, the 21st
         // shell destroys the oldest one.
-        Globals.currentShells.Add(t);
+        Globals.currentShells.Add(shell);
         Globals.totalShells++;
 
         while(Globals.totalShells > Globals.maxShells) {
@@ -409,31 +409,31 @@ public class ShootRight : MonoBehaviour {
     /// The impact is parented to the struck object so the mark moves with it.
     /// </summary>
     private void launchExplosion(Vector3 pos, Transform hitObject) {
-        GameObject i;
+        GameObject impact;
 
         switch (Globals.bulletType) {
             case BulletType.NORMAL :
-                i = impactController.holeImpact(pos);
+                impact = impactController.holeImpact(pos);
                 break;
 
             case BulletType.BLOOD :
-                i = impactController.bloodImpact(pos);
+                impact = impactController.bloodImpact(pos);
                 break;
 
             case BulletType.EXPLOSIVE :
-                i = impactController.explosiveImpact(pos);
+                impact = impactController.explosiveImpact(pos);
                 break;
 
             case BulletType.SMILE :
-                i = impactController.smileImpact(pos);
+                impact = impactController.smileImpact(pos);
                 break;
 
             default :
-                i = impactController.holeImpact(pos);
+                impact = impactController.holeImpact(pos);
                 break;
         }
 
-        i.transform.parent = hitObject;
+        impact.transform.parent = hitObject;
     }
     /// <summary>
     /// Reload runs as phases. Phase 1 waits for any recoil to finish. Phase 2 dips the gun, phase 3
