@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 
 /// <summary>
@@ -47,11 +46,6 @@ public class ShootLeft : MonoBehaviour
 	ImpactController impactController;
 
 	bool loadData = true;
-
-	/// <summary>
-	/// This dictionary is never assigned or read here.
-	/// </summary>
-	private static Dictionary<string, int> m;
 
 	
 	// Use this for initialization
