@@ -382,24 +382,24 @@ public class Control_TE : MonoBehaviour {
 			}
 		} else { //ROTATE TARGET
 			if (joystickLeft.JoystickAxis.x > 0.86f){
-				currentObject.mObject.transform.Rotate (new Vector3(0,1,0) * rotateSpeed);
+				currentObject.mObject.transform.Rotate (Vector3.up * rotateSpeed);
 				checkTap = false;
 			} else if (joystickLeft.JoystickAxis.x < -0.86f){
-				currentObject.mObject.transform.Rotate (new Vector3(0,1,0) * -rotateSpeed);
+				currentObject.mObject.transform.Rotate (Vector3.up * -rotateSpeed);
 				checkTap = false;
 			} else if (joystickLeft.JoystickAxis.y > 0.86f) {
-				currentObject.mObject.transform.Rotate (new Vector3(1,0,0) * rotateSpeed);
+				currentObject.mObject.transform.Rotate (Vector3.right * rotateSpeed);
 				checkTap = false;
 			} else if (joystickLeft.JoystickAxis.y < -0.86f) {
-				currentObject.mObject.transform.Rotate (new Vector3(1,0,0) * -rotateSpeed);
+				currentObject.mObject.transform.Rotate (Vector3.right * -rotateSpeed);
 				checkTap = false;
 			}
 
 			if (joystickRight.JoystickAxis.y > 0.86f){
-				currentObject.mObject.transform.Rotate (new Vector3(0,0,1) * rotateSpeed);
+				currentObject.mObject.transform.Rotate (Vector3.forward * rotateSpeed);
 				checkTap = false;
 			} else if (joystickRight.JoystickAxis.y < -0.86f){
-				currentObject.mObject.transform.Rotate (new Vector3(0,0,1) * -rotateSpeed);
+				currentObject.mObject.transform.Rotate (Vector3.forward * -rotateSpeed);
 				checkTap = false;
 			}
 		}

@@ -42,156 +42,156 @@ public class FSInitial_FSGame : MonoBehaviour {
                 // Setting the parent afterwards through transform.parent preserves that world
                 // pose, so the gun's local offset becomes the inverse of this object's placement
                 // rather than the prefab's.
-                temp = (GameObject)Instantiate(assaultWeapons[0], new Vector3(0, 0, 0), assaultWeapons[0].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[0], Vector3.zero, assaultWeapons[0].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.GEWEHR:
-                temp = (GameObject)Instantiate(assaultWeapons[1], new Vector3(0, 0, 0), assaultWeapons[1].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[1], Vector3.zero, assaultWeapons[1].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.M4:
-                temp = (GameObject)Instantiate(assaultWeapons[2], new Vector3(0, 0, 0), assaultWeapons[2].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[2], Vector3.zero, assaultWeapons[2].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             // MP40, P90 and UMP45 are taken from assaultWeapons rather than subWeapons, so they
             // occupy slots 3, 4 and 8 of that array.
             case CurrentGun.MP40:
-                temp = (GameObject)Instantiate(assaultWeapons[3], new Vector3(0, 0, 0), assaultWeapons[3].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[3], Vector3.zero, assaultWeapons[3].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.P90:
-                temp = (GameObject)Instantiate(assaultWeapons[4], new Vector3(0, 0, 0), assaultWeapons[4].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[4], Vector3.zero, assaultWeapons[4].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.SCAR:
-                temp = (GameObject)Instantiate(assaultWeapons[5], new Vector3(0, 0, 0), assaultWeapons[5].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[5], Vector3.zero, assaultWeapons[5].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.STG:
-                temp = (GameObject)Instantiate(assaultWeapons[6], new Vector3(0, 0, 0), assaultWeapons[6].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[6], Vector3.zero, assaultWeapons[6].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.TYPE95:
-                temp = (GameObject)Instantiate(assaultWeapons[7], new Vector3(0, 0, 0), assaultWeapons[7].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[7], Vector3.zero, assaultWeapons[7].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.UMP45:
-                temp = (GameObject)Instantiate(assaultWeapons[8], new Vector3(0, 0, 0), assaultWeapons[8].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[8], Vector3.zero, assaultWeapons[8].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.WZ96:
-                temp = (GameObject)Instantiate(assaultWeapons[9], new Vector3(0, 0, 0), assaultWeapons[9].transform.rotation);
+                temp = (GameObject)Instantiate(assaultWeapons[9], Vector3.zero, assaultWeapons[9].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
 
             // HANDGUNS
             case CurrentGun.BARRETTA:
-                temp = (GameObject)Instantiate(handgunWeapons[0], new Vector3(0, 0, 0), handgunWeapons[0].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[0], Vector3.zero, handgunWeapons[0].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.BROWNING:
-                temp = (GameObject)Instantiate(handgunWeapons[1], new Vector3(0, 0, 0), handgunWeapons[1].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[1], Vector3.zero, handgunWeapons[1].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.COLT1911:
-                temp = (GameObject)Instantiate(handgunWeapons[2], new Vector3(0, 0, 0), handgunWeapons[2].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[2], Vector3.zero, handgunWeapons[2].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.ANACONDA:
-                temp = (GameObject)Instantiate(handgunWeapons[3], new Vector3(0, 0, 0), handgunWeapons[3].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[3], Vector3.zero, handgunWeapons[3].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.DESERTEAGLE:
-                temp = (GameObject)Instantiate(handgunWeapons[4], new Vector3(0, 0, 0), handgunWeapons[4].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[4], Vector3.zero, handgunWeapons[4].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.FLINTLOCK:
-                temp = (GameObject)Instantiate(handgunWeapons[5], new Vector3(0, 0, 0), handgunWeapons[5].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[5], Vector3.zero, handgunWeapons[5].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.GLOCK18C:
-                temp = (GameObject)Instantiate(handgunWeapons[6], new Vector3(0, 0, 0), handgunWeapons[6].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[6], Vector3.zero, handgunWeapons[6].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.LUGER:
-                temp = (GameObject)Instantiate(handgunWeapons[7], new Vector3(0, 0, 0), handgunWeapons[7].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[7], Vector3.zero, handgunWeapons[7].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.P38:
-                temp = (GameObject)Instantiate(handgunWeapons[8], new Vector3(0, 0, 0), handgunWeapons[8].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[8], Vector3.zero, handgunWeapons[8].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.WIST94:
-                temp = (GameObject)Instantiate(handgunWeapons[9], new Vector3(0, 0, 0), handgunWeapons[9].transform.rotation);
+                temp = (GameObject)Instantiate(handgunWeapons[9], Vector3.zero, handgunWeapons[9].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
 
             // SUB-MACHINE GUNS
             case CurrentGun.KEDR:
-                temp = (GameObject)Instantiate(subWeapons[0], new Vector3(0, 0, 0), subWeapons[0].transform.rotation);
+                temp = (GameObject)Instantiate(subWeapons[0], Vector3.zero, subWeapons[0].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.MAC10:
-                temp = (GameObject)Instantiate(subWeapons[1], new Vector3(0, 0, 0), subWeapons[1].transform.rotation);
+                temp = (GameObject)Instantiate(subWeapons[1], Vector3.zero, subWeapons[1].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.MAC11:
-                temp = (GameObject)Instantiate(subWeapons[2], new Vector3(0, 0, 0), subWeapons[2].transform.rotation);
+                temp = (GameObject)Instantiate(subWeapons[2], Vector3.zero, subWeapons[2].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.MP5N:
-                temp = (GameObject)Instantiate(subWeapons[3], new Vector3(0, 0, 0), subWeapons[3].transform.rotation);
+                temp = (GameObject)Instantiate(subWeapons[3], Vector3.zero, subWeapons[3].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.TEC9:
-                temp = (GameObject)Instantiate(subWeapons[4], new Vector3(0, 0, 0), subWeapons[4].transform.rotation);
+                temp = (GameObject)Instantiate(subWeapons[4], Vector3.zero, subWeapons[4].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.UZI:
-                temp = (GameObject)Instantiate(subWeapons[5], new Vector3(0, 0, 0), subWeapons[5].transform.rotation);
+                temp = (GameObject)Instantiate(subWeapons[5], Vector3.zero, subWeapons[5].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
 
             // SHOTGUNS
             case CurrentGun.BENELLI:
-                temp = (GameObject)Instantiate(shotgunWeapons[0], new Vector3(0, 0, 0), shotgunWeapons[0].transform.rotation);
+                temp = (GameObject)Instantiate(shotgunWeapons[0], Vector3.zero, shotgunWeapons[0].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.FNTACTICAL:
-                temp = (GameObject)Instantiate(shotgunWeapons[1], new Vector3(0, 0, 0), shotgunWeapons[1].transform.rotation);
+                temp = (GameObject)Instantiate(shotgunWeapons[1], Vector3.zero, shotgunWeapons[1].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.GUNPACKSHOT:
-                temp = (GameObject)Instantiate(shotgunWeapons[2], new Vector3(0, 0, 0), shotgunWeapons[2].transform.rotation);
+                temp = (GameObject)Instantiate(shotgunWeapons[2], Vector3.zero, shotgunWeapons[2].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.REMINGTON:
-                temp = (GameObject)Instantiate(shotgunWeapons[3], new Vector3(0, 0, 0), shotgunWeapons[3].transform.rotation);
+                temp = (GameObject)Instantiate(shotgunWeapons[3], Vector3.zero, shotgunWeapons[3].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.SAWEDOFF:
-                temp = (GameObject)Instantiate(shotgunWeapons[4], new Vector3(0, 0, 0), shotgunWeapons[4].transform.rotation);
+                temp = (GameObject)Instantiate(shotgunWeapons[4], Vector3.zero, shotgunWeapons[4].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
 
             // SPECIAL AMMO
             case CurrentGun.LAUNCHER1:
-                temp = (GameObject)Instantiate(specialWeapons[0], new Vector3(0, 0, 0), specialWeapons[0].transform.rotation);
+                temp = (GameObject)Instantiate(specialWeapons[0], Vector3.zero, specialWeapons[0].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.LAUNCHER2:
-                temp = (GameObject)Instantiate(specialWeapons[1], new Vector3(0, 0, 0), specialWeapons[1].transform.rotation);
+                temp = (GameObject)Instantiate(specialWeapons[1], Vector3.zero, specialWeapons[1].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.M79:
-                temp = (GameObject)Instantiate(specialWeapons[2], new Vector3(0, 0, 0), specialWeapons[2].transform.rotation);
+                temp = (GameObject)Instantiate(specialWeapons[2], Vector3.zero, specialWeapons[2].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
             case CurrentGun.RPG:
             // Any CurrentGun value not listed above falls through to the RPG prefab, so a newly
             // added gun that has no case of its own spawns specialWeapons[3] instead of failing.
             default:
-                temp = (GameObject)Instantiate(specialWeapons[3], new Vector3(0, 0, 0), specialWeapons[3].transform.rotation);
+                temp = (GameObject)Instantiate(specialWeapons[3], Vector3.zero, specialWeapons[3].transform.rotation);
                 temp.transform.parent = this.transform;
                 break;
         }

@@ -82,7 +82,7 @@ public class FreeShootMenuController : MonoBehaviour
 			Globals.fireDelay = fireRate[4];
 			Globals.reloadDelay = reloadRate[3];
 			Globals.recoilMultiplier = recoilValue[3];
-			Globals.aimPosition = new Vector3(0f, 0f, 0f);
+			Globals.aimPosition = Vector3.zero;
 		}
 	}
 
@@ -180,7 +180,7 @@ public class FreeShootMenuController : MonoBehaviour
 	{
 		// Most setters write no aim position for Left, which then keeps zero, as the assault guns
 		// write for it.
-		Globals.aimPosition = new Vector3(0f, 0f, 0f);
+		Globals.aimPosition = Vector3.zero;
 		switch (currentClass)
 		{
 		case "Assault":
@@ -236,7 +236,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_AK47";
 			gunImage2.spriteName = "Assault_AK47";
@@ -265,7 +265,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			// recoilValue[5] is -0.5, the smallest recoil in the table, which is why this weapon
 			// shows five recoil stars.
@@ -295,7 +295,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_M4Carbine";
 			gunImage2.spriteName = "Assault_M4Carbine";
@@ -322,7 +322,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_MP40";
 			gunImage2.spriteName = "Assault_MP40";
@@ -350,7 +350,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_P90";
 			gunImage2.spriteName = "Assault_P90";
@@ -377,7 +377,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_SCAR";
 			gunImage2.spriteName = "Assault_SCAR";
@@ -393,9 +393,7 @@ public class FreeShootMenuController : MonoBehaviour
 			Globals.fireDelay = fireRate[3];
 			Globals.reloadDelay = reloadRate[3];
 			Globals.magazineSize = 28;
-			// This is written as a literal rather than read from the table. The value equals
-			// recoilValue[2].
-			Globals.recoilMultiplier = -2.75f;
+			Globals.recoilMultiplier = recoilValue[2];
 			if (Globals.handState == HandState.DUAL)
 			{
 				Globals.aimPosition = new Vector3(1.15f, 0.2f, -1f);
@@ -406,7 +404,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_STG";
 			gunImage2.spriteName = "Assault_STG";
@@ -433,7 +431,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_Type95";
 			gunImage2.spriteName = "Assault_Type95";
@@ -460,7 +458,7 @@ public class FreeShootMenuController : MonoBehaviour
 			}
 			else
 			{
-				Globals.aimPosition = new Vector3(0f, 0f, 0f);
+				Globals.aimPosition = Vector3.zero;
 			}
 			gunImage1.spriteName = "Assault_UMP45";
 			gunImage2.spriteName = "Assault_UMP45";

@@ -29,7 +29,7 @@ public partial class Recoil : MonoBehaviour {
         // Возврат к обычному состоянию
         if (recoil <= 0) {
             recoil = 0;
-            var maxRecoil = Quaternion.Euler (0, 0, 0);
+            var maxRecoil = Quaternion.identity;
             // With recoilSpeed 10 at 60 fps, each frame slerps about 8% of the way back.
             recoilMod.rotation = Quaternion.Slerp (recoilMod.rotation, maxRecoil, Time.deltaTime * recoilSpeed / 2);
 

@@ -17,21 +17,21 @@ public class TestCamera_TE : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (joystickLeft.JoystickAxis.x > 0.86f){
-			transform.Rotate (new Vector3(0,1,0) * rotateSpeed);
+			transform.Rotate (Vector3.up * rotateSpeed);
 		} else if (joystickLeft.JoystickAxis.x < -0.86f){
-			transform.Rotate (new Vector3(0,1,0) * -rotateSpeed);
+			transform.Rotate (Vector3.up * -rotateSpeed);
 		} else if (joystickLeft.JoystickAxis.y > 0.86f) {
-			transform.Rotate (new Vector3(1,0,0) * rotateSpeed);
+			transform.Rotate (Vector3.right * rotateSpeed);
 		} else if (joystickLeft.JoystickAxis.y < -0.86f) {
-			transform.Rotate (new Vector3(1,0,0) * -rotateSpeed);
+			transform.Rotate (Vector3.right * -rotateSpeed);
 		}
 		
 		// The right stick's x axis rolls around z; only one direction per stick applies each
 		// frame.
 		if (joystickRight.JoystickAxis.x > 0.86f){
-			transform.Rotate (new Vector3(0,0,1) * rotateSpeed);
+			transform.Rotate (Vector3.forward * rotateSpeed);
 		} else if (joystickRight.JoystickAxis.x < -0.86f){
-			transform.Rotate (new Vector3(0,0,1) * -rotateSpeed);
+			transform.Rotate (Vector3.forward * -rotateSpeed);
 		}
 	}
 }
